@@ -1,0 +1,21 @@
+namespace PSCCleaner
+{
+    /// <summary>
+    /// The first wizard page, which only shows its summary text.
+    /// </summary>
+    public class Page1ViewModel : PageViewModelBase
+    {
+        public Page1ViewModel(Model onlyModel)
+            :base(onlyModel)
+        {
+        }
+
+        public override string Summary
+        {
+            get
+            {
+                return Properties.Resources.PAGE1_SUMMARY;
+            }
+        }
+    }
+}
