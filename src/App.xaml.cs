@@ -34,7 +34,7 @@ namespace PSCCleaner
             else if (IsMutexExisting(@"Global\GPFU.PaperStream.Capture"))
             {
                 MessageBox.Show(
-                    Properties.Resources.MSG_PSC_RUN,
+                    PSCCleaner.Properties.Resources.MSG_PSC_RUN,
                     @"PaperStream Capture",
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
@@ -44,7 +44,7 @@ namespace PSCCleaner
             else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingExport"))
             {
                 MessageBox.Show(
-                    Properties.Resources.MSG_EXPORT_RUN,
+                    PSCCleaner.Properties.Resources.MSG_EXPORT_RUN,
                     @"PaperStream Capture",
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
@@ -54,7 +54,7 @@ namespace PSCCleaner
             else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingImport"))
             {
                 MessageBox.Show(
-                    Properties.Resources.MSG_IMPORT_RUN,
+                    PSCCleaner.Properties.Resources.MSG_IMPORT_RUN,
                     @"PaperStream Capture",
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
@@ -64,7 +64,7 @@ namespace PSCCleaner
             else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingImpProc"))
             {
                 MessageBox.Show(
-                    Properties.Resources.MSG_IMPORT_RUN,
+                    PSCCleaner.Properties.Resources.MSG_IMPORT_RUN,
                     @"PaperStream Capture",
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
@@ -74,7 +74,7 @@ namespace PSCCleaner
             else if (IsMutexExisting(@"Global\GPFU.PaperStream.Capture.AdminTool"))
             {
                 MessageBox.Show(
-                    Properties.Resources.MSG_ADMINTOOL_RUN,
+                    PSCCleaner.Properties.Resources.MSG_ADMINTOOL_RUN,
                     @"PaperStream Capture",
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);

@@ -52,6 +52,9 @@ namespace PSCCleaner
         {
             for (int i = 20; i != 0; --i)
             {
+                // Cleared before each pass; if the last pass fails the message is set
+                // again by _Clear, so the final failure is kept.
+                this.ErrorMessage = string.Empty;
                 if (this._Clear())
                 {
                     return;
@@ -59,9 +62,6 @@ namespace PSCCleaner
 
                 Thread.Sleep(500);
                 this.model.SearchRegistry();
-                // Cleared only after a failed pass; if the last pass fails the message is set
-                // again by _Clear, so the final failure is kept.
-                this.ErrorMessage = string.Empty;
             }
         }
 
