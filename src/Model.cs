@@ -291,65 +291,77 @@ namespace PSCCleaner
                 throw new System.Exception(Properties.Resources.MSG_FAILED_DELSUBKEYTREE);
             }
 
-            foreach (var content in contents)
+            try
             {
-                // Name is "HKEY_LOCAL_MACHINE", 18 characters, so removing 19 also drops the
-                // backslash after it.
-                if (content.StartsWith(Registry.LocalMachine.Name))
+                foreach (var content in contents)
                 {
-                    if (content.EndsWith(":PaperStream Capture"))
+                    // Name is "HKEY_LOCAL_MACHINE", 18 characters, so removing 19 also drops the
+                    // backslash after it.
+                    if (content.StartsWith(Registry.LocalMachine.Name))
                     {
-                        subKey = content.Remove(0, 19);
-                        // Removes the 20-character ":PaperStream Capture" suffix to leave the key
-                        // path.
-                        subKey = subKey.Remove(subKey.Length - 20, 20);
-
-                        RegistryKey post;
-                        if (!Environment.Is64BitOperatingSystem)
+                        if (content.EndsWith(":PaperStream Capture"))
                         {
-                            post = post32.OpenSubKey(
-                                subKey,
-                                true);
+                            subKey = content.Remove(0, 19);
+                            // Removes the 20-character ":PaperStream Capture" suffix to leave the key
+                            // path.
+                            subKey = subKey.Remove(subKey.Length - 20, 20);
+
+                            RegistryKey post;
+                            if (!Environment.Is64BitOperatingSystem)
+                            {
+                                post = post32.OpenSubKey(
+                                    subKey,
+                                    true);
+                            }
+                            else
+                            {
+                                post = post64.OpenSubKey(
+                                    subKey,
+                                    true);
+                            }
+
+                            try
+                            {
+                                post.DeleteValue("PaperStream Capture");
+                            }
+                            finally
+                            {
+                                post.Close();
+                            }
                         }
                         else
                         {
-                            post = post64.OpenSubKey(
-                                subKey,
-                                true);
+                            subKey = content.Remove(0, 19);
+                            // Only the S-1-5-18 and SYSTEM entries were found through the 64-bit view;
+                            // all others came from the 32-bit view.
+                            if (!subKey.Contains("S-1-5-18") &&
+                                !subKey.Contains("SYSTEM"))
+                            {
+                                post32.DeleteSubKeyTree(subKey, true);
+                            }
+                            else
+                            {
+                                post64.DeleteSubKeyTree(subKey, true);
+                            }
                         }
-
-                        post.DeleteValue("PaperStream Capture");
-                        post.Close();
                     }
-                    else
+                    else if (content.StartsWith(Registry.ClassesRoot.Name))
                     {
-                        subKey = content.Remove(0, 19);
-                        // Only the S-1-5-18 and SYSTEM entries were found through the 64-bit view;
-                        // all others came from the 32-bit view.
-                        if (!subKey.Contains("S-1-5-18") &&
-                            !subKey.Contains("SYSTEM"))
-                        {
-                            post32.DeleteSubKeyTree(subKey, true);
-                        }
-                        else
-                        {
-                            post64.DeleteSubKeyTree(subKey, true);
-                        }
-                    }
-                }
-                else if (content.StartsWith(Registry.ClassesRoot.Name))
-                {
-                    // "HKEY_CLASSES_ROOT" is 17 characters, so 18 also removes the backslash.
-                    subKey = content.Remove(0, 18);
+                        // "HKEY_CLASSES_ROOT" is 17 characters, so 18 also removes the backslash.
+                        subKey = content.Remove(0, 18);
 
-                    // Passing true makes a missing key throw, which the caller treats as a failed
-                    // pass.
-                    Registry.ClassesRoot.DeleteSubKeyTree(subKey, true);
+                        // Passing true makes a missing key throw, which the caller treats as a failed
+                        // pass.
+                        Registry.ClassesRoot.DeleteSubKeyTree(subKey, true);
+                    }
                 }
             }
-
-            post32.Close();
-            post64.Close();
+            finally
+            {
+                // Closed even when a delete throws, since the caller retries up to 20 times.
+                post32.Close();
+                post64.Close();
+            }
         }
 
         /// <summary>
