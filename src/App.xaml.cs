@@ -9,15 +9,13 @@ namespace PSCCleaner
 {
     public partial class App : Application
     {
-        #region
-        [
-  DllImport("USER32.DLL", CharSet = CharSet.Auto) 
-]
+        #region Win32 API
+
+        [DllImport("USER32.DLL", CharSet = CharSet.Auto)]
         private static extern int ShowWindow(IntPtr hWnd, int nCmdShow);
-        [
-  DllImport("USER32.DLL", CharSet = CharSet.Auto) 
-]
+        [DllImport("USER32.DLL", CharSet = CharSet.Auto)]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
+
         #endregion
 
         /// <summary>

@@ -16,11 +16,8 @@ namespace PSCCleaner
     {
         #region Win32 API
 
-        [
-  DllImport("msi.dll") 
-]
-        static extern
-        uint MsiEnumRelatedProducts(
+        [DllImport("msi.dll")]
+        static extern uint MsiEnumRelatedProducts(
                         string lpUpgradeCode,
                         uint dwReserved,
                         uint iProductIndex,
