@@ -29,51 +29,51 @@ namespace PSCCleaner
             {
                 Application.Current.Shutdown();
             }
-            else if (IsMutexExisting(@"Global\GPFU.PaperStream.Capture"))
+            else if (IsMutexExisting(Const.MUTEX_PSC))
             {
                 MessageBox.Show(
                     PSCCleaner.Properties.Resources.MSG_PSC_RUN,
-                    @"PaperStream Capture",
+                    Const.PRODUCT_NAME,
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
 
                 Application.Current.Shutdown();
             }
-            else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingExport"))
+            else if (IsMutexExisting(Const.MUTEX_EXPORT))
             {
                 MessageBox.Show(
                     PSCCleaner.Properties.Resources.MSG_EXPORT_RUN,
-                    @"PaperStream Capture",
+                    Const.PRODUCT_NAME,
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
 
                 Application.Current.Shutdown();
             }
-            else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingImport"))
+            else if (IsMutexExisting(Const.MUTEX_IMPORT))
             {
                 MessageBox.Show(
                     PSCCleaner.Properties.Resources.MSG_IMPORT_RUN,
-                    @"PaperStream Capture",
+                    Const.PRODUCT_NAME,
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
 
                 Application.Current.Shutdown();
             }
-            else if (IsMutexExisting(@"Global\PaperStreamCaptureSettingImpProc"))
+            else if (IsMutexExisting(Const.MUTEX_IMPORTPROC))
             {
                 MessageBox.Show(
                     PSCCleaner.Properties.Resources.MSG_IMPORT_RUN,
-                    @"PaperStream Capture",
+                    Const.PRODUCT_NAME,
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
 
                 Application.Current.Shutdown();
             }
-            else if (IsMutexExisting(@"Global\GPFU.PaperStream.Capture.AdminTool"))
+            else if (IsMutexExisting(Const.MUTEX_ADMINTOOL))
             {
                 MessageBox.Show(
                     PSCCleaner.Properties.Resources.MSG_ADMINTOOL_RUN,
-                    @"PaperStream Capture",
+                    Const.PRODUCT_NAME,
                     MessageBoxButton.OK,
                     MessageBoxImage.Stop);
 

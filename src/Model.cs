@@ -66,7 +66,7 @@ namespace PSCCleaner
 
             // 32bit
             post = post32.OpenSubKey(
-                @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\TELDANEX.PaperStream.Capture.exe",
+                Const.REG_APP_PATH,
                 true);
             if (post != null)
             {
@@ -75,7 +75,7 @@ namespace PSCCleaner
             }
 
             post = post32.OpenSubKey(
-                @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\PaperStream Capture",
+                Const.REG_UNINST_PSC,
                 true);
             if (post != null)
             {
@@ -88,13 +88,13 @@ namespace PSCCleaner
             if (!Environment.Is64BitOperatingSystem)
             {
                 post = post32.OpenSubKey(
-                    @"SOFTWARE\Microsoft\Windows\CurrentVersion\StillImage\Registered Applications",
+                    Const.REG_STI_REG_APP,
                     true);
             }
             else
             {
                 post = post64.OpenSubKey(
-                    @"SOFTWARE\Microsoft\Windows\CurrentVersion\StillImage\Registered Applications",
+                    Const.REG_STI_REG_APP,
                     true);
             }
 
@@ -102,7 +102,7 @@ namespace PSCCleaner
             {
                 // Only the single value is listed, not the shared key, so other registered
                 // applications stay untouched.
-                if (!(post.GetValue("PaperStream Capture") is null))
+                if (!(post.GetValue(Const.PRODUCT_NAME) is null))
                 {
                     Contents.Add(post.Name + ":PaperStream Capture");
                 }
@@ -111,7 +111,7 @@ namespace PSCCleaner
             }
 
             post = post32.OpenSubKey(
-                @"SOFTWARE\TELDANEX\PaperStream Capture",
+                Const.REG_SOFTWARE,
                 true);
             if (post != null)
             {
@@ -120,7 +120,7 @@ namespace PSCCleaner
             }
 
             post = post32.OpenSubKey(
-                @"SOFTWARE\Wow6432Node\TELDANEX\PaperStream Capture",
+                Const.REG_SOFTWARE64,
                 true);
             if (post != null)
             {
@@ -129,7 +129,7 @@ namespace PSCCleaner
             }
 
             post = post32.OpenSubKey(
-                @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\PaperStream Capture",
+                Const.REG_UNINST_PSC64,
                 true);
             if (post != null)
             {
@@ -138,7 +138,7 @@ namespace PSCCleaner
             }
 
             post = post32.OpenSubKey(
-                @"SYSTEM\CurrentControlSet\services\eventlog\Application\PaperStream Capture",
+                Const.REG_EVENTLOG,
                 true);
             if (post != null)
             {
@@ -159,7 +159,7 @@ namespace PSCCleaner
             // MsiEnumRelatedProducts returns 0 while a related product exists at this index; any
             // other code ends the loop.
             while (MsiEnumRelatedProducts(
-                "{8B744D74-A7E9-47a4-B56C-F0CBAAAC47A3}",
+                Const.PSC64_UPGRADECODE,
                 0,
                 index,
                 buffer) == 0)
@@ -170,7 +170,7 @@ namespace PSCCleaner
                 // Installer keys store the product code in packed form, so ConvGuid is needed
                 // here, while Uninstall keys use the braced upper-case GUID.
                 post = Registry.ClassesRoot.OpenSubKey(
-                    string.Format(@"Installer\Products\{0}",
+                    string.Format(Const.REG_INST_PRODUCTS,
                     ConvGuid(productCode)),
                     true);
                 if (post != null)
@@ -180,7 +180,7 @@ namespace PSCCleaner
                 }
 
                 post = post32.OpenSubKey(
-                    string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}",
+                    string.Format(Const.REG_UNINST,
                     productCode.ToString().ToUpper()),
                     true);
                 if (post != null)
@@ -192,7 +192,7 @@ namespace PSCCleaner
                 // The S-1-5-18 path is read through the 64-bit view; RemoveRegistry routes names
                 // holding "S-1-5-18" to post64 to match.
                 post = post64.OpenSubKey(
-                    string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Installer\UserData\S-1-5-18\Products\{0}",
+                    string.Format(Const.REG_INST_USERDATA,
                     ConvGuid(productCode)),
                     true);
                 if (post != null)
@@ -207,7 +207,7 @@ namespace PSCCleaner
             // The index restarts at 0 because each upgrade code has its own enumeration.
             index = 0;
             while (MsiEnumRelatedProducts(
-                "{21FA73FE-31D3-49a3-9AB5-14BD9BCB129F}",
+                Const.PSC_UPGRADECODE,
                 0,
                 index,
                 buffer) == 0)
@@ -216,7 +216,7 @@ namespace PSCCleaner
 
 
                 post = Registry.ClassesRoot.OpenSubKey(
-                    string.Format(@"Installer\Products\{0}",
+                    string.Format(Const.REG_INST_PRODUCTS,
                     ConvGuid(productCode)),
                     true);
                 if (post != null)
@@ -226,7 +226,7 @@ namespace PSCCleaner
                 }
 
                 post = post32.OpenSubKey(
-                    string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}",
+                    string.Format(Const.REG_UNINST,
                     productCode.ToString().ToUpper()),
                     true);
                 if (post != null)
@@ -236,7 +236,7 @@ namespace PSCCleaner
                 }
 
                 post = post32.OpenSubKey(
-                    string.Format(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}",
+                    string.Format(Const.REG_UNINST64,
                     productCode.ToString().ToUpper()),
                     true);
                 if (post != null)
@@ -246,7 +246,7 @@ namespace PSCCleaner
                 }
 
                 post = post64.OpenSubKey(
-                    string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Installer\UserData\S-1-5-18\Products\{0}",
+                    string.Format(Const.REG_INST_USERDATA,
                     ConvGuid(productCode)),
                     true);
                 if (post != null)
@@ -319,7 +319,7 @@ namespace PSCCleaner
 
                             try
                             {
-                                post.DeleteValue("PaperStream Capture");
+                                post.DeleteValue(Const.PRODUCT_NAME);
                             }
                             finally
                             {
@@ -393,7 +393,7 @@ namespace PSCCleaner
             string registry = string.Empty;
 
             var events = baseKey.OpenSubKey(
-                @"SYSTEM\CurrentControlSet\Control\StillImage\Events\STIProxyEvent",
+                Const.REG_STI_PROXY_EVENT,
                 true);
             if (events is null)
             {
@@ -408,7 +408,7 @@ namespace PSCCleaner
                 if (subKey != null)
                 {
                     var valueName = subKey.GetValue("Name");
-                    if (valueName != null && valueName.ToString().Equals("PaperStream Capture"))
+                    if (valueName != null && valueName.ToString().Equals(Const.PRODUCT_NAME))
                     {
                         registry = subKey.Name;
                         subKey.Close();
