@@ -45,109 +45,109 @@ namespace PSCCleaner
         {
             Contents.Clear();
 
-            RegistryKey post32;
-            RegistryKey post64;
-            RegistryKey post;
+            RegistryKey baseKey32;
+            RegistryKey baseKey64;
+            RegistryKey key;
 
-            post32 = RegistryKey.OpenBaseKey(
+            baseKey32 = RegistryKey.OpenBaseKey(
                 RegistryHive.LocalMachine,
                 RegistryView.Registry32);
 
-            post64 = RegistryKey.OpenBaseKey(
+            baseKey64 = RegistryKey.OpenBaseKey(
                 RegistryHive.LocalMachine,
                 RegistryView.Registry64);
 
             // If either view cannot be opened, Contents stays empty, which later reads as "nothing
             // to clean".
-            if (post32 is null || post64 is null)
+            if (baseKey32 is null || baseKey64 is null)
             {
                 return;
             }
 
             // 32bit
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_APP_PATH,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_UNINST_PSC,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
             // On a 64-bit system this key is read from the 64-bit view; RemoveRegistry must pick
             // the same view when deleting the value.
             if (!Environment.Is64BitOperatingSystem)
             {
-                post = post32.OpenSubKey(
+                key = baseKey32.OpenSubKey(
                     Const.REG_STI_REG_APP,
                     true);
             }
             else
             {
-                post = post64.OpenSubKey(
+                key = baseKey64.OpenSubKey(
                     Const.REG_STI_REG_APP,
                     true);
             }
 
-            if (post != null)
+            if (key != null)
             {
                 // Only the single value is listed, not the shared key, so other registered
                 // applications stay untouched.
-                if (!(post.GetValue(Const.PRODUCT_NAME) is null))
+                if (!(key.GetValue(Const.PRODUCT_NAME) is null))
                 {
-                    Contents.Add(post.Name + ":PaperStream Capture");
+                    Contents.Add(key.Name + ":PaperStream Capture");
                 }
 
-                post.Close();
+                key.Close();
             }
 
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_SOFTWARE,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_SOFTWARE64,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_UNINST_PSC64,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
-            post = post32.OpenSubKey(
+            key = baseKey32.OpenSubKey(
                 Const.REG_EVENTLOG,
                 true);
-            if (post != null)
+            if (key != null)
             {
-                Contents.Add(post.Name);
-                post.Close();
+                Contents.Add(key.Name);
+                key.Close();
             }
 
             // An empty string means no matching event key was found.
-            var stiProxyEvent = SearchSTIProxyEvent(post32);
+            var stiProxyEvent = SearchSTIProxyEvent(baseKey32);
             if (stiProxyEvent.Length > 0)
             {
                 Contents.Add(stiProxyEvent);
@@ -169,36 +169,36 @@ namespace PSCCleaner
 
                 // Installer keys store the product code in packed form, so ConvGuid is needed
                 // here, while Uninstall keys use the braced upper-case GUID.
-                post = Registry.ClassesRoot.OpenSubKey(
+                key = Registry.ClassesRoot.OpenSubKey(
                     string.Format(Const.REG_INST_PRODUCTS,
                     ConvGuid(productCode)),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
-                post = post32.OpenSubKey(
+                key = baseKey32.OpenSubKey(
                     string.Format(Const.REG_UNINST,
                     productCode.ToString().ToUpper()),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
                 // The S-1-5-18 path is read through the 64-bit view; RemoveRegistry routes names
-                // holding "S-1-5-18" to post64 to match.
-                post = post64.OpenSubKey(
+                // holding "S-1-5-18" to baseKey64 to match.
+                key = baseKey64.OpenSubKey(
                     string.Format(Const.REG_INST_USERDATA,
                     ConvGuid(productCode)),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
                 ++index;
@@ -215,51 +215,51 @@ namespace PSCCleaner
                 var productCode = System.Guid.Parse(buffer.ToString());
 
 
-                post = Registry.ClassesRoot.OpenSubKey(
+                key = Registry.ClassesRoot.OpenSubKey(
                     string.Format(Const.REG_INST_PRODUCTS,
                     ConvGuid(productCode)),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
-                post = post32.OpenSubKey(
+                key = baseKey32.OpenSubKey(
                     string.Format(Const.REG_UNINST,
                     productCode.ToString().ToUpper()),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
-                post = post32.OpenSubKey(
+                key = baseKey32.OpenSubKey(
                     string.Format(Const.REG_UNINST64,
                     productCode.ToString().ToUpper()),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
-                post = post64.OpenSubKey(
+                key = baseKey64.OpenSubKey(
                     string.Format(Const.REG_INST_USERDATA,
                     ConvGuid(productCode)),
                     true);
-                if (post != null)
+                if (key != null)
                 {
-                    Contents.Add(post.Name);
-                    post.Close();
+                    Contents.Add(key.Name);
+                    key.Close();
                 }
 
                 ++index;
             }
 
-            post32.Close();
-            post64.Close();
+            baseKey32.Close();
+            baseKey64.Close();
         }
 
         /// <summary>
@@ -268,21 +268,20 @@ namespace PSCCleaner
         /// </summary>
         public void RemoveRegistry()
         {
-            var contents = this.Contents;
             string subKey;
 
-            RegistryKey post32;
-            RegistryKey post64;
+            RegistryKey baseKey32;
+            RegistryKey baseKey64;
 
-            post32 = RegistryKey.OpenBaseKey(
+            baseKey32 = RegistryKey.OpenBaseKey(
                 RegistryHive.LocalMachine,
                 RegistryView.Registry32);
 
-            post64 = RegistryKey.OpenBaseKey(
+            baseKey64 = RegistryKey.OpenBaseKey(
                 RegistryHive.LocalMachine,
                 RegistryView.Registry64);
 
-            if (post32 is null || post64 is null)
+            if (baseKey32 is null || baseKey64 is null)
             {
                 // Thrown so the caller reports failure and retries.
                 throw new System.Exception(Properties.Resources.MSG_FAILED_DELSUBKEYTREE);
@@ -290,7 +289,7 @@ namespace PSCCleaner
 
             try
             {
-                foreach (var content in contents)
+                foreach (var content in this.Contents)
                 {
                     // Name is "HKEY_LOCAL_MACHINE", 18 characters, so removing 19 also drops the
                     // backslash after it.
@@ -303,27 +302,27 @@ namespace PSCCleaner
                             // path.
                             subKey = subKey.Remove(subKey.Length - 20, 20);
 
-                            RegistryKey post;
+                            RegistryKey key;
                             if (!Environment.Is64BitOperatingSystem)
                             {
-                                post = post32.OpenSubKey(
+                                key = baseKey32.OpenSubKey(
                                     subKey,
                                     true);
                             }
                             else
                             {
-                                post = post64.OpenSubKey(
+                                key = baseKey64.OpenSubKey(
                                     subKey,
                                     true);
                             }
 
                             try
                             {
-                                post.DeleteValue(Const.PRODUCT_NAME);
+                                key.DeleteValue(Const.PRODUCT_NAME);
                             }
                             finally
                             {
-                                post.Close();
+                                key.Close();
                             }
                         }
                         else
@@ -334,11 +333,11 @@ namespace PSCCleaner
                             if (!subKey.Contains("S-1-5-18") &&
                                 !subKey.Contains("SYSTEM"))
                             {
-                                post32.DeleteSubKeyTree(subKey, true);
+                                baseKey32.DeleteSubKeyTree(subKey, true);
                             }
                             else
                             {
-                                post64.DeleteSubKeyTree(subKey, true);
+                                baseKey64.DeleteSubKeyTree(subKey, true);
                             }
                         }
                     }
@@ -356,8 +355,8 @@ namespace PSCCleaner
             finally
             {
                 // Closed even when a delete throws, since the caller retries up to 20 times.
-                post32.Close();
-                post64.Close();
+                baseKey32.Close();
+                baseKey64.Close();
             }
         }
 
