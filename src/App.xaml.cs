@@ -99,13 +99,13 @@ namespace PSCCleaner
 
             // 自分自身と違うプロセスの場合、アクティブにする
             var currentId = current.Id;
-            foreach (var obj in processes)
+            foreach (var process in processes)
             {
-                if (obj.Id != currentId)
+                if (process.Id != currentId)
                 {
                     // 1 restores the window if it was minimized before it is brought to the front.
-                    ShowWindow(obj.MainWindowHandle, 1);
-                    SetForegroundWindow(obj.MainWindowHandle);
+                    ShowWindow(process.MainWindowHandle, 1);
+                    SetForegroundWindow(process.MainWindowHandle);
                     return true;
                 }
             }

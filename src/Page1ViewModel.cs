@@ -5,8 +5,8 @@ namespace PSCCleaner
     /// </summary>
     public class Page1ViewModel : PageViewModelBase
     {
-        public Page1ViewModel(Model onlyModel)
-            :base(onlyModel)
+        public Page1ViewModel(Model model)
+            :base(model)
         {
         }
 

@@ -2,8 +2,8 @@ namespace PSCCleaner
 {
     public class Page2ViewModel : PageViewModelBase
     {
-        public Page2ViewModel(Model onlyModel)
-            :base(onlyModel)
+        public Page2ViewModel(Model model)
+            :base(model)
         {
         }
 

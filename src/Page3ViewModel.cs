@@ -5,8 +5,8 @@ namespace PSCCleaner
 {
     public class Page3ViewModel : PageViewModelBase
     {
-        public Page3ViewModel(Model onlyModel)
-            :base(onlyModel)
+        public Page3ViewModel(Model model)
+            :base(model)
         {
         }
 

@@ -17,10 +17,10 @@ namespace PSCCleaner
         public event PropertyChangedEventHandler PropertyChanged = (sender, e) => { };
         public string ErrorMessage = string.Empty;
 
-        public PageViewModelBase(Model onlyModel)
+        public PageViewModelBase(Model model)
         {
             PropertyChanged += (sender, e) => { };
-            this.model = onlyModel;
+            this.model = model;
         }
 
         public ObservableCollection<string> Contents

@@ -188,17 +188,17 @@ namespace PSCCleaner
 
         private void CreatePages()
         {
-            var _pages = new List<PageViewModelBase>();
+            var pages = new List<PageViewModelBase>();
 
             var page1 = new Page1ViewModel(model);
             var page2 = new Page2ViewModel(model);
             var page3 = new Page3ViewModel(model);
 
-            _pages.Add(page1);
-            _pages.Add(page2);
-            _pages.Add(page3);
+            pages.Add(page1);
+            pages.Add(page2);
+            pages.Add(page3);
 
-            this.Pages = new ReadOnlyCollection<PageViewModelBase>(_pages);
+            this.Pages = new ReadOnlyCollection<PageViewModelBase>(pages);
         }
     }
 }
