@@ -19,7 +19,6 @@ namespace PSCCleaner
 
         public PageViewModelBase(Model model)
         {
-            PropertyChanged += (sender, e) => { };
             this.model = model;
         }
 
